@@ -274,7 +274,7 @@ public class GunManager : MonoBehaviour {
 	public void BuyGuns(){
 
 
-		if (currentGun == 1 && PlayerPrefs.GetInt ("flag2") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 15000) {
+		if (currentGun == 1 && PlayerPrefs.GetInt ("FLAG2") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 15000) {
 
 			PlayerPrefs.SetInt("PRESENTSCORE",  PlayerPrefs.GetInt ("PRESENTSCORE") - 15000);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
@@ -282,48 +282,48 @@ public class GunManager : MonoBehaviour {
 
 			lockPng.gameObject.SetActive (false);
 
-		} else if ( currentGun == 2 && PlayerPrefs.GetInt ("flag3") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 30000) {
+		} else if ( currentGun == 2 && PlayerPrefs.GetInt ("FLAG3") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 30000) {
 			lockPng.gameObject.SetActive (false);
 
 			PlayerPrefs.SetInt("PRESENTSCORE",  PlayerPrefs.GetInt ("PRESENTSCORE") - 30000);
 			PlayerPrefs.SetInt ("FLAG3", 1);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
 
-		} else if ( currentGun == 3 && PlayerPrefs.GetInt ("flag4") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 55000) {
+		} else if ( currentGun == 3 && PlayerPrefs.GetInt ("FLAG4") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 55000) {
 			lockPng.gameObject.SetActive (false);
 
 			PlayerPrefs.SetInt("PRESENTSCORE",  PlayerPrefs.GetInt ("PRESENTSCORE") - 55000);
 			PlayerPrefs.SetInt ("FLAG4", 1);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
 
-		} else if ( currentGun == 4 && PlayerPrefs.GetInt ("flag5") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 99000) {
+		} else if ( currentGun == 4 && PlayerPrefs.GetInt ("FLAG5") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 99000) {
 			lockPng.gameObject.SetActive (false);
 
 			PlayerPrefs.SetInt("PRESENTSCORE",  PlayerPrefs.GetInt ("PRESENTSCORE") - 99000);
 			PlayerPrefs.SetInt ("FLAG5", 1);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
 
-		} else if ( currentGun == 5 && PlayerPrefs.GetInt ("flag6") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 99000) {
+		} else if ( currentGun == 5 && PlayerPrefs.GetInt ("FLAG6") == 0 &&  PlayerPrefs.GetInt ("PRESENTSCORE") >= 99000) {
 			lockPng.gameObject.SetActive (false);
 
 			PlayerPrefs.SetInt("PRESENTSCORE",  PlayerPrefs.GetInt ("PRESENTSCORE") - 99000);
 			PlayerPrefs.SetInt ("FLAG6", 1);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
 
-		} else if ( currentGun == 6 && PlayerPrefs.GetInt ("flag7") == 0 &&  currentCash >= 6000) {
+		} else if ( currentGun == 6 && PlayerPrefs.GetInt ("FLAG7") == 0 &&  currentCash >= 6000) {
 			lockPng.gameObject.SetActive (false);
 
 			PlayerPrefs.SetInt ("FLAG7", 1);
 			totalScore.text = string.Empty + PlayerPrefs.GetInt ("PRESENTSCORE");
 
-		} else if ( currentGun == 7 && PlayerPrefs.GetInt ("flag8") == 0 &&  currentCash >= 7000) {
+		} else if ( currentGun == 7 && PlayerPrefs.GetInt ("FLAG8") == 0 &&  currentCash >= 7000) {
 			lockPng.gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("FLAG8", 1);
 
-		} else if ( currentGun == 8 && PlayerPrefs.GetInt ("flag9") == 0 &&  currentCash >= 8000) {
+		} else if ( currentGun == 8 && PlayerPrefs.GetInt ("FLAG9") == 0 &&  currentCash >= 8000) {
 			lockPng.gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("FLAG9", 1);
-		}else if ( currentGun == 9 && PlayerPrefs.GetInt ("flag10") == 0 &&  currentCash >= 9000) {
+		}else if ( currentGun == 9 && PlayerPrefs.GetInt ("FLAG10") == 0 &&  currentCash >= 9000) {
 			lockPng.gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("FLAG10", 1);
 		}else{

@@ -71,17 +71,19 @@ public class TireRotate : MonoBehaviour {
 	}
 
 	public void Restart(){
+		Time.timeScale=1;
 		Application.LoadLevel(Application.loadedLevel);
 	}
 
 	public void Home(){
+		Time.timeScale=1;
 		SceneManager.LoadScene("mainmenu");
 	}
 	public void MissionInfo(){
 		OpenUrl.agent.buttonSound.Play();
 		infoScene.SetActive(true);
 		
-		for(int temp=0;temp<=19;temp++){
+		for(int temp=0;temp<=20;temp++){
 			if(PlayerPrefs.GetInt("LEVEL")==temp){
 				missions[temp-1].SetActive(true);
 			}

@@ -368,18 +368,17 @@ public class levelManager : MonoBehaviour {
 	/// </summary>
 	public void UnlockThisLevel(){
 		OpenUrl.agent.buttonSound.Play ();
-		// Each tier is checked on its own, not as an else-chain. So blocks for other tiers can
-		// still rewrite isLocked in the same call.
+		// Each tier is checked on its own, and only the shown mission's block writes isLocked.
 		if (levelNum == 2 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 500 && PlayerPrefs.GetInt ("UNLOCKLEVEL2") != 1&&PlayerPrefs.GetInt("CANUNLOCK2")==1) {
 			PlayerPrefs.SetInt ("PRESENTSCORE", PlayerPrefs.GetInt ("PRESENTSCORE") - 500);
 			PlayerPrefs.SetInt ("UNLOCKLEVEL2", 1);
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 2;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 500 ) {
+		else if (levelNum == 2 && PlayerPrefs.GetInt ("PRESENTSCORE") > 500 ) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 2) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -389,10 +388,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 3;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 1500) {
+		else if (levelNum == 3 && PlayerPrefs.GetInt ("PRESENTSCORE") > 1500) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 3) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -402,10 +401,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 4;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 3000) {
+		else if (levelNum == 4 && PlayerPrefs.GetInt ("PRESENTSCORE") > 3000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 4) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -415,10 +414,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 5;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 5000) {
+		else if (levelNum == 5 && PlayerPrefs.GetInt ("PRESENTSCORE") > 5000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 5) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -432,10 +431,10 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [0].SetActive (true);
 			countUnlockLevels = 6;
 		}
-			else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 6000) {
+			else if (levelNum == 6 && PlayerPrefs.GetInt ("PRESENTSCORE") > 6000) {
 				isLocked.enabled = true;
 				isLocked.text="COMPLETE PREVIOUS MISSION";
-			} else {
+			} else if (levelNum == 6) {
 				isLocked.enabled = true;
 				isLocked.text="INSUFFICIENT COINS";
 			}
@@ -445,10 +444,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 7;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 10500) {
+		else if (levelNum == 7 && PlayerPrefs.GetInt ("PRESENTSCORE") > 10500) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 7) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -458,10 +457,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 8;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 11000) {
+		else if (levelNum == 8 && PlayerPrefs.GetInt ("PRESENTSCORE") > 11000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 8) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -471,10 +470,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 9;
 		}
-			else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 15000) {
+			else if (levelNum == 9 && PlayerPrefs.GetInt ("PRESENTSCORE") > 15000) {
 				isLocked.enabled = true;
 				isLocked.text="COMPLETE PREVIOUS MISSION";
-			} else {
+			} else if (levelNum == 9) {
 				isLocked.enabled = true;
 				isLocked.text="INSUFFICIENT COINS";
 			}
@@ -485,10 +484,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 10;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 20000) {
+		else if (levelNum == 10 && PlayerPrefs.GetInt ("PRESENTSCORE") > 20000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 10) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -500,10 +499,10 @@ public class levelManager : MonoBehaviour {
 			bg.SetActive (true);
 			gunPopUps [1].SetActive (true);
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") >25000) {
+		else if (levelNum == 11 && PlayerPrefs.GetInt ("PRESENTSCORE") >25000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 11) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -513,10 +512,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 12;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 29000) {
+		else if (levelNum == 12 && PlayerPrefs.GetInt ("PRESENTSCORE") > 29000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 12) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -526,10 +525,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 13;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 50000) {
+		else if (levelNum == 13 && PlayerPrefs.GetInt ("PRESENTSCORE") > 50000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 13) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -539,10 +538,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 14;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 60000) {
+		else if (levelNum == 14 && PlayerPrefs.GetInt ("PRESENTSCORE") > 60000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 14) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -552,10 +551,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 15;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") >90000) {
+		else if (levelNum == 15 && PlayerPrefs.GetInt ("PRESENTSCORE") >90000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 15) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -567,10 +566,10 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [2].SetActive (true);
 			countUnlockLevels = 16;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") >110000) {
+		else if (levelNum == 16 && PlayerPrefs.GetInt ("PRESENTSCORE") >110000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 16) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -580,10 +579,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 17;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 120000) {
+		else if (levelNum == 17 && PlayerPrefs.GetInt ("PRESENTSCORE") > 120000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 17) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -593,10 +592,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 18;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 150000) {
+		else if (levelNum == 18 && PlayerPrefs.GetInt ("PRESENTSCORE") > 150000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 18) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -606,10 +605,10 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 19;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 180000) {
+		else if (levelNum == 19 && PlayerPrefs.GetInt ("PRESENTSCORE") > 180000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
-		} else {
+		} else if (levelNum == 19) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -622,11 +621,11 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [3].SetActive (true);
 			countUnlockLevels = 20;
 		}
-		else if (PlayerPrefs.GetInt ("PRESENTSCORE") > 200000) {
+		else if (levelNum == 20 && PlayerPrefs.GetInt ("PRESENTSCORE") > 200000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		}
-				else {
+				else if (levelNum == 20) {
 			isLocked.enabled = true;
 			isLocked.text="INSUFFICIENT COINS";
 		}
@@ -653,10 +652,11 @@ public class levelManager : MonoBehaviour {
 		OptionScene.SetActive(true);
 	}
 	/// <summary>
-	/// Only flips the flag and the label. Nothing shown here mutes audio.
+	/// Flips the flag and the label, and mutes or unmutes all sound.
 	/// </summary>
 	public void soundOnOff(){
 		soundOnOrOff = !soundOnOrOff;
+		AudioListener.volume = soundOnOrOff ? 1f : 0f;
 		if (soundOnOrOff) {
 			soundText.text = "SOUND ON";
 		}
@@ -674,10 +674,11 @@ public class levelManager : MonoBehaviour {
 		GunSelectionScene.SetActive(true);
 	}
 	/// <summary>
-	/// Closes the shared backdrop. The gun popup objects are left active.
+	/// Closes the shared backdrop and the gun popups.
 	/// </summary>
 	public void ok(){
 		bg.SetActive (false);
+		foreach (GameObject popUp in gunPopUps) popUp.SetActive (false);
 	}
 
 }
