@@ -129,8 +129,8 @@ public static class Scenes
 		levels.startMission = Btn ("Start", levels.levels).gameObject;
 		levels.soundBtn = Btn ("Sound", levels.soundOnOff).gameObject;
 		levels.levelScore = new[] { 500, 1500, 3000, 5000, 6000, 10500, 11000, 15000, 20000, 25000, 29000, 50000, 60000, 90000, 110000, 120000, 150000, 180000, 200000 };
-		levels.taskToKillTarget = Enumerable.Range (1, 21).Select (n => Obj ("Task" + n)).ToArray ();
-		levels.levelBG = Enumerable.Range (1, 21).Select (n => Obj (n <= 20 ? "BG" + n : "LockedBG")).ToArray ();
+		levels.taskToKillTarget = Enumerable.Range (1, 21).Select (n => Obj ("Task" + n, null, false)).ToArray ();
+		levels.levelBG = Enumerable.Range (1, 21).Select (n => Obj (n <= 20 ? "BG" + n : "LockedBG", null, false)).ToArray ();
 		levels.levelLeble = Label ("MissionLabel", "");
 		levels.isLocked = Label ("IsLocked", "");
 		levels.isLocked.enabled = false;

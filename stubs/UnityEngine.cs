@@ -126,8 +126,10 @@ namespace UnityEngine
 
 		public void Rotate (float xAngle, float yAngle, float zAngle)
 		{
-			eulerAngles = new Vector3 ((eulerAngles.x + xAngle) % 360f, (eulerAngles.y + yAngle) % 360f, (eulerAngles.z + zAngle) % 360f);
+			eulerAngles = new Vector3 (Angle (eulerAngles.x + xAngle), Angle (eulerAngles.y + yAngle), Angle (eulerAngles.z + zAngle));
 		}
+
+		static float Angle (float degrees) => (degrees % 360f + 360f) % 360f;
 	}
 
 	public class Collider : Component
