@@ -56,12 +56,14 @@ namespace UnityEngine
 			foreach (MonoBehaviour s in Scripts ())
 				if (s && s.enabled && s.gameObject.activeInHierarchy)
 					Call (s, "Update");
-			foreach (var inv in invokes.Where (i => i.time <= Time.time).ToList ()) {
+			// Due times are sums of frame times: a little slack keeps 0.5 s at 30 frames.
+			float now = Time.time + 0.0001f;
+			foreach (var inv in invokes.Where (i => i.time <= now).ToList ()) {
 				invokes.Remove (inv);
 				if (inv.target)
 					Call (inv.target, inv.method);
 			}
-			foreach (var d in destroys.Where (d => d.time <= Time.time).ToList ()) {
+			foreach (var d in destroys.Where (d => d.time <= now).ToList ()) {
 				destroys.Remove (d);
 				Object.Destroy (d.obj);
 			}

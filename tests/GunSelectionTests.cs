@@ -35,13 +35,13 @@ public class GunSelectionTests : Play
 	[Fact]
 	public void BuyingTakesThePriceOnceAndUnlocksTheGun ()
 	{
-		Saved (("PRESENTSCORE", 40000));
+		Saved (("PRESENTSCORE", 70000));
 		Start ("Play", "gun2", "Buy");
-		Assert.Equal ((10000, 1), (Saved ("PRESENTSCORE"), Saved ("FLAG3")));
-		Assert.Equal ("10000", Label ("TotalScore"));
+		Assert.Equal ((40000, 1), (Saved ("PRESENTSCORE"), Saved ("FLAG3")));
+		Assert.Equal ("40000", Label ("TotalScore"));
 		Assert.True (Shown ("Play") && !Shown ("Lock") && !Shown ("Buy"));
 		Find ("GunManager").GetComponent<GunManager> ().BuyGuns ();
-		Assert.Equal (10000, Saved ("PRESENTSCORE"));
+		Assert.Equal (40000, Saved ("PRESENTSCORE"));
 	}
 
 	[Fact]
