@@ -90,7 +90,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		internal override bool gone => destroyed || gameObject.gone;
-		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 	}
 
 	public class Behaviour : Component
