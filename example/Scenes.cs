@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 
 public static class Scenes
@@ -80,7 +81,15 @@ public static class Scenes
 		Btn ("Shop", menu.DisplayShop, home);
 		Btn ("Exit", menu.Exit, home);
 		Btn ("Home", menu.DisplayHome, shop);
-		shop.AddComponent<UnityIAP> ().TotalScore = Label ("TotalScore", "", shop);
+		UnityIAP store = shop.AddComponent<UnityIAP> ();
+		store.TotalScore = Label ("TotalScore", "", shop);
+		Action[] packs = { store.CoinsPack1, store.CoinsPack2, store.CoinsPack3, store.CoinsPack4 };
+		for (int i = 1; i <= 4; i++) {
+			IAPButton pack = Obj ("Pack" + i, shop).AddComponent<IAPButton> ();
+			pack.productId = "coinspack" + i;
+			pack.onPurchaseComplete = packs [i - 1];
+			pack.gameObject.AddComponent<Button> ().onClick.AddListener (pack.PurchaseProduct);
+		}
 		LoadAd ads = Obj ("LoadAd").AddComponent<LoadAd> ();
 		ads.LoadAdmobAd = ads.InitUnityAd = true;
 		ads.mAd = Obj ("AdMob").AddComponent<GoogleMobileAdsDemoScript> ();

@@ -41,6 +41,9 @@ public class levelManager : MonoBehaviour {
 
 		
 		agent = this;
+		// AudioListener.volume outlasts the scene, so the sound switch starts from it.
+		soundOnOrOff = AudioListener.volume > 0f;
+		soundText.text = soundOnOrOff ? "SOUND ON" : "SOUND OFF";
 
 		// Mission 1 is forced open on every start, so a fresh or wiped save can always play it.
 		PlayerPrefs.SetInt ("UNLOCKLEVEL1",1);
@@ -375,7 +378,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 2;
 		}
-		else if (levelNum == 2 && PlayerPrefs.GetInt ("PRESENTSCORE") > 500 ) {
+		else if (levelNum == 2 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 500 ) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 2) {
@@ -388,7 +391,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 3;
 		}
-		else if (levelNum == 3 && PlayerPrefs.GetInt ("PRESENTSCORE") > 1500) {
+		else if (levelNum == 3 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 1500) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 3) {
@@ -401,7 +404,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 4;
 		}
-		else if (levelNum == 4 && PlayerPrefs.GetInt ("PRESENTSCORE") > 3000) {
+		else if (levelNum == 4 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 3000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 4) {
@@ -414,7 +417,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 5;
 		}
-		else if (levelNum == 5 && PlayerPrefs.GetInt ("PRESENTSCORE") > 5000) {
+		else if (levelNum == 5 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 5000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 5) {
@@ -431,7 +434,7 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [0].SetActive (true);
 			countUnlockLevels = 6;
 		}
-			else if (levelNum == 6 && PlayerPrefs.GetInt ("PRESENTSCORE") > 6000) {
+			else if (levelNum == 6 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 6000) {
 				isLocked.enabled = true;
 				isLocked.text="COMPLETE PREVIOUS MISSION";
 			} else if (levelNum == 6) {
@@ -444,7 +447,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 7;
 		}
-		else if (levelNum == 7 && PlayerPrefs.GetInt ("PRESENTSCORE") > 10500) {
+		else if (levelNum == 7 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 10500) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 7) {
@@ -457,7 +460,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 8;
 		}
-		else if (levelNum == 8 && PlayerPrefs.GetInt ("PRESENTSCORE") > 11000) {
+		else if (levelNum == 8 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 11000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 8) {
@@ -470,7 +473,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 9;
 		}
-			else if (levelNum == 9 && PlayerPrefs.GetInt ("PRESENTSCORE") > 15000) {
+			else if (levelNum == 9 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 15000) {
 				isLocked.enabled = true;
 				isLocked.text="COMPLETE PREVIOUS MISSION";
 			} else if (levelNum == 9) {
@@ -484,7 +487,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 10;
 		}
-		else if (levelNum == 10 && PlayerPrefs.GetInt ("PRESENTSCORE") > 20000) {
+		else if (levelNum == 10 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 20000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 10) {
@@ -499,7 +502,7 @@ public class levelManager : MonoBehaviour {
 			bg.SetActive (true);
 			gunPopUps [1].SetActive (true);
 		}
-		else if (levelNum == 11 && PlayerPrefs.GetInt ("PRESENTSCORE") >25000) {
+		else if (levelNum == 11 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 25000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 11) {
@@ -512,7 +515,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 12;
 		}
-		else if (levelNum == 12 && PlayerPrefs.GetInt ("PRESENTSCORE") > 29000) {
+		else if (levelNum == 12 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 29000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 12) {
@@ -525,7 +528,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 13;
 		}
-		else if (levelNum == 13 && PlayerPrefs.GetInt ("PRESENTSCORE") > 50000) {
+		else if (levelNum == 13 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 50000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 13) {
@@ -538,7 +541,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 14;
 		}
-		else if (levelNum == 14 && PlayerPrefs.GetInt ("PRESENTSCORE") > 60000) {
+		else if (levelNum == 14 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 60000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 14) {
@@ -551,7 +554,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 15;
 		}
-		else if (levelNum == 15 && PlayerPrefs.GetInt ("PRESENTSCORE") >90000) {
+		else if (levelNum == 15 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 90000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 15) {
@@ -566,7 +569,7 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [2].SetActive (true);
 			countUnlockLevels = 16;
 		}
-		else if (levelNum == 16 && PlayerPrefs.GetInt ("PRESENTSCORE") >110000) {
+		else if (levelNum == 16 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 110000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 16) {
@@ -579,7 +582,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 17;
 		}
-		else if (levelNum == 17 && PlayerPrefs.GetInt ("PRESENTSCORE") > 120000) {
+		else if (levelNum == 17 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 120000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 17) {
@@ -592,7 +595,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 18;
 		}
-		else if (levelNum == 18 && PlayerPrefs.GetInt ("PRESENTSCORE") > 150000) {
+		else if (levelNum == 18 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 150000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 18) {
@@ -605,7 +608,7 @@ public class levelManager : MonoBehaviour {
 			nowUnlock.SetActive (false);
 			countUnlockLevels = 19;
 		}
-		else if (levelNum == 19 && PlayerPrefs.GetInt ("PRESENTSCORE") > 180000) {
+		else if (levelNum == 19 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 180000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		} else if (levelNum == 19) {
@@ -621,7 +624,7 @@ public class levelManager : MonoBehaviour {
 			gunPopUps [3].SetActive (true);
 			countUnlockLevels = 20;
 		}
-		else if (levelNum == 20 && PlayerPrefs.GetInt ("PRESENTSCORE") > 200000) {
+		else if (levelNum == 20 && PlayerPrefs.GetInt ("PRESENTSCORE") >= 200000) {
 			isLocked.enabled = true;
 			isLocked.text="COMPLETE PREVIOUS MISSION";
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Purchasing;
 using Xunit;
 
 public class MainMenuTests : Play
@@ -47,13 +48,15 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void ConfirmedCoinPackAddsItsCoinsAndRefreshesTheLabel ()
+	public void ACoinPackAddsItsCoinsOnlyWhenTheStoreConfirmsThePurchase ()
 	{
 		Saved (("PRESENTSCORE", 1000));
-		Start ("Shop");
-		Find ("ShopUI").GetComponent<UnityIAP> ().CoinsPack2 ();
-		Assert.Equal (121000, Saved ("PRESENTSCORE"));
-		Assert.Equal ("121000", Label ("TotalScore"));
+		Start ("Shop", "Pack2");
+		Assert.Contains ("> Pack2\nUnity IAP: the purchase of coinspack2 was not paid\n", Printed);
+		Assert.Equal ((1000, "1000"), (Saved ("PRESENTSCORE"), Label ("TotalScore")));
+		IAPButton.storeConfirms = true;
+		Steps ("Pack2");
+		Assert.Equal ((121000, "121000"), (Saved ("PRESENTSCORE"), Label ("TotalScore")));
 	}
 
 	[Fact]

@@ -56,14 +56,15 @@ public class MissionSelectTests : Play
 	public void BuyingNeedsThePreviousMissionCompletedAndTheCoins ()
 	{
 		Open (2);
-		Saved (("PRESENTSCORE", 2000), ("LEVEL", 3));
+		Saved (("CANUNLOCK3", 1), ("PRESENTSCORE", 1000), ("LEVEL", 3));
 		Start ("Play", "Play", "Unlock");
-		Assert.Equal ("COMPLETE PREVIOUS MISSION", Label ("IsLocked"));
-		Assert.True (Find ("IsLocked").GetComponent<Text> ().enabled);
-		Saved (("CANUNLOCK3", 1), ("PRESENTSCORE", 1000));
-		Steps ("Unlock");
 		Assert.Equal ("INSUFFICIENT COINS", Label ("IsLocked"));
+		Assert.True (Find ("IsLocked").GetComponent<Text> ().enabled);
 		Assert.Equal ((1000, 0), (Saved ("PRESENTSCORE"), Saved ("UNLOCKLEVEL3")));
+		Saved (("CANUNLOCK3", 0), ("PRESENTSCORE", 1500));
+		Steps ("Unlock");
+		Assert.Equal ("COMPLETE PREVIOUS MISSION", Label ("IsLocked"));
+		Assert.Equal ((1500, 0), (Saved ("PRESENTSCORE"), Saved ("UNLOCKLEVEL3")));
 	}
 
 	[Fact]
@@ -92,7 +93,7 @@ public class MissionSelectTests : Play
 	[Fact]
 	public void SoundOffMutesTheGame ()
 	{
-		Start ("Play", "Play", "Sound", "Right");
+		Start ("Play", "Play", "Sound", "Replay", "Right");
 		Assert.Equal ("SOUND OFF", Label ("SoundText"));
 		Assert.Contains ("> Right\nsound: ButtonSound is muted\n", Printed);
 		Steps ("Sound", "Left");

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
@@ -16,6 +17,7 @@ public abstract class Play
 	{
 		Environment.SetEnvironmentVariable ("PLAYERPREFS", Path.Combine (Path.GetTempPath (), "sniper-tests.txt"));
 		PlayerPrefs.DeleteAll ();
+		IAPButton.storeConfirms = false;
 		Console.SetOut (printed);
 	}
 
