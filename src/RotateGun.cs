@@ -46,8 +46,7 @@ public class RotateGun : MonoBehaviour {
 		}
 
 		
-		// Decaying by 1 per frame is tied to frame rate, and a fractional remainder such as 0.5
-		// keeps flipping sign instead of reaching 0.
+		// Decaying by 1 per frame is tied to frame rate. A remainder under 1, such as 0.5, is set to 0.
 		if (rotationValue > 0)
 		{
 			rotationValue--;
@@ -58,7 +57,7 @@ public class RotateGun : MonoBehaviour {
 			rotationValue++;
 		}
 		
-		if(rotationValue==0)
+		if(rotationValue>-1f&&rotationValue<1f)
 		{
 			rotationValue=0;
 		}	

@@ -107,8 +107,9 @@ public class levelManager : MonoBehaviour {
 				lockOrBuy.text = "BUY @ " + levelScore [i - 1];
 				flag = 1;
 			}
-			// Missions two or more past the last unlocked one show "LOCKED" with no price.
-			if (i >countUnlockLevels + 1&& flag != 1 && levelNum != countUnlockLevels+1 ) {
+			// Any mission but the one on offer hides the offer and clears flagg, even with 19 or 20
+			// open. Missions two or more past the last unlocked one show "LOCKED" with no price.
+			if (i >=countUnlockLevels&& flag != 1 && levelNum != countUnlockLevels+1 ) {
 				nowUnlock.SetActive (false);
 				flagg = 0;
 				lockOrBuy.text = "LOCKED";
@@ -242,7 +243,7 @@ public class levelManager : MonoBehaviour {
 		// background shared by locked missions, and 0..19 map to missions 1..20.
 		for (int j = 0; j < levelBG.Length; j++) {
 			if (!startMission.activeInHierarchy) {
-				levelBG [20].SetActive (true);
+				levelBG [j].SetActive (j == 20);
 			}
 			else if (j == levelNum - 1) {
 				levelBG [j].SetActive (true);

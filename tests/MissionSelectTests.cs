@@ -25,6 +25,10 @@ public class MissionSelectTests : Play
 		Steps ("Left");
 		Assert.Equal ("MISSION 01", Label ("MissionLabel"));
 		Assert.True (Shown ("Start") && !Shown ("Unlock"));
+		Open (19);
+		Saved (("LEVEL", 20));
+		Steps ("Replay", "Left");
+		Assert.True (Shown ("Task19") && !Shown ("Unlock"));
 	}
 
 	[Fact]
